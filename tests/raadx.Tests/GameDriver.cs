@@ -86,6 +86,45 @@ namespace raadx.Tests
             Press(Keys.Enter);
         }
 
+        /// <summary>From the program's start through the menu and the skin picker into the story.</summary>
+        public void StartStory()
+        {
+            ToMenu();
+            Press(Keys.Enter);
+            Frame();
+            Press(Keys.Enter);
+        }
+
+        /// <summary>Enter skips Level 0's intro to its in-world part, and Enter again to the battle.</summary>
+        public void SkipIntro()
+        {
+            Press(Keys.Enter);
+            Press(Keys.Enter);
+        }
+
+        public void StartBattle()
+        {
+            StartStory();
+            SkipIntro();
+        }
+
+        /// <summary>
+        /// Plays on until the level changes: fights with the policy below in battle, waits out
+        /// cutscenes, and after a death plays the level again, as a player does.
+        /// </summary>
+        public void PlayLevel(int limit)
+        {
+            int level = Level;
+            for (int i = 0; Level == level; i++)
+            {
+                Assert.True(i < limit, "Level " + level + " not won in " + limit + " frames");
+                if (Gamemode == 2)
+                    Fight();
+                else
+                    Frame();
+            }
+        }
+
         /// <summary>
         /// One frame of a policy that wins battles: walk towards the nearest active enemy,
         /// horizontally until within 30 px, then vertically, and press S every other frame.
