@@ -95,6 +95,19 @@ namespace raadx.Tests
             Press(Keys.Enter);
         }
 
+        /// <summary>
+        /// Starts the story and jumps to a level's cutscene, as Reset does, with the counter's
+        /// upper digits at 0 as the wave before it leaves them.
+        /// </summary>
+        public void StartAtCutscene(int level)
+        {
+            StartStory();
+            Set("Level", level);
+            Set("Cutscenetimeline", 0);
+            Set("Hunderter", 0);
+            Set("Zehner", 0);
+        }
+
         /// <summary>Enter skips Level 0's intro to its in-world part, and Enter again to the battle.</summary>
         public void SkipIntro()
         {
