@@ -416,8 +416,8 @@ namespace raadx
                     Gamemode = 1;
 
                 }
-                // Back returns to the main menu with the hand at the first entry's height.
-                // chosenskin keeps the skin index chosen here.
+                // Back returns to the main menu with the hand at the first entry's height, and
+                // the cursor there with it.
                 if (currentKeyboardState.IsKeyDown(Keys.Escape) && previousKeyboardState.IsKeyUp(Keys.Escape) || (currentGamePadState.Buttons.Back == ButtonState.Pressed && previousGamePadState.Buttons.Back == ButtonState.Released) || currentGamePadState.Buttons.B == ButtonState.Pressed && previousGamePadState.Buttons.B == ButtonState.Released)
                 {
                     screen = title;
@@ -425,6 +425,7 @@ namespace raadx
                     hand1.Initialize(hand, new Vector2(382, 385), 17, 17, 2, 150, Color.White, 3f, true, 0, 0);
                     Cinematicanimation = hand1;
                     screen = menu;
+                    chosenskin = 0;
                     StartupVerlauf = 7;
                 }
 

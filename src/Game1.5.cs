@@ -1501,12 +1501,12 @@ namespace raadx
 
                     //Explosions
                     Animation boss3explode = new Animation();
-                    boss3explode.Initialize(bigexplosionTexture, new Vector2(enemies[0].Position.X - 20, enemies[0].Position.Y - 20), 32, 32, 11, 80, Color.White, 4f, false, 0, 1);
+                    boss3explode.Initialize(bigexplosionTexture, new Vector2(enemies[0].Position.X - 20, enemies[0].Position.Y - 20), 32, 32, 11, 80, Color.White, 4f, false, 0, 5);
 
                     explosions.Add(boss3explode);
 
                     boss3explode = new Animation();
-                    boss3explode.Initialize(bigexplosionTexture, new Vector2(enemies[0].Position.X + 20, enemies[0].Position.Y + 20), 32, 32, 11, 60, Color.White, 6f, false, 0, 1);
+                    boss3explode.Initialize(bigexplosionTexture, new Vector2(enemies[0].Position.X + 20, enemies[0].Position.Y + 20), 32, 32, 11, 60, Color.White, 6f, false, 0, 5);
 
                     explosions.Add(boss3explode);
 

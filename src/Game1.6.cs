@@ -553,7 +553,8 @@ namespace raadx
                         }
                     }
                 }
-                if (enemies[i].Active == false)
+                // The boss in enemies[0] stays in the list, for UpdateBoss to end its fight.
+                if (enemies[i].Active == false && !(Boss > 0 && i == 0 && enemies[i].Bossmode > 0))
                 {
 
                     if (enemies[i].Health <= 0)

@@ -123,9 +123,9 @@ public partial class Game1 : Game
                     player.PlayerAnimation.Position.Y -= playerMoveSpeed / 2;
                     player.PlayerAnimation.Update(gameTime);
                 }
-                // Contact damage lands only on the frame when attack equals exactly 3 and the
-                // invincibility counter is zero. The counter resets to 0 only inside this block.
-                if (enemies[i].attack == 3 && player.invincibilitycounter == 0)
+                // Contact damage lands once attack has reached 3 and the invincibility counter is
+                // zero. The counter resets to 0 only inside this block.
+                if (enemies[i].attack >= 3 && player.invincibilitycounter == 0)
                 {
                     player.Health -= enemies[i].Damage;
                     player.invincibilitycounter = 30;

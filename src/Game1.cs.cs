@@ -150,7 +150,7 @@ namespace raadx
 						Enemyprojectile projectile = new Enemyprojectile ();
 						projectile.Initialize (GraphicsDevice.Viewport, projectileAnimation, enemies [0].Position);
 						Enemyprojectiles.Add (projectile);
-						Enemyprojectiles [0].projectileMoveSpeed = 5;
+						projectile.projectileMoveSpeed = 5;
 
 						previousBossmoveTime = gameTime.TotalGameTime;
 						Bosswait = 0;
@@ -197,7 +197,7 @@ namespace raadx
 						Enemyprojectile projectile = new Enemyprojectile ();
 						projectile.Initialize (GraphicsDevice.Viewport, projectileAnimation, new Vector2 (enemies [0].Position.X, enemies [0].Position.Y - 30));
 						Enemyprojectiles.Add (projectile);
-						Enemyprojectiles [0].projectileMoveSpeed = 8;
+						projectile.projectileMoveSpeed = 8;
 						previousBossmoveTime = gameTime.TotalGameTime;
 					}
 				}
@@ -294,17 +294,17 @@ namespace raadx
 							Enemyprojectile projectile = new Enemyprojectile ();
 							projectile.Initialize (GraphicsDevice.Viewport, projectileAnimation, enemies [0].Position);
 							Enemyprojectiles.Add (projectile);
-							Enemyprojectiles [0].projectileMoveSpeed = 15;
+							projectile.projectileMoveSpeed = 15;
 							projectileAnimation2.Initialize (fireTexture, Vector2.Zero, 16, 16, 0, 100, Color.White, 3f, true, 0, 4);
 							Enemyprojectile projectile2 = new Enemyprojectile ();
 							projectile2.Initialize (GraphicsDevice.Viewport, projectileAnimation2, enemies [0].Position);
 							Enemyprojectiles.Add (projectile2);
-							Enemyprojectiles [1].projectileMoveSpeed = 15;
+							projectile2.projectileMoveSpeed = 15;
 							projectileAnimation3.Initialize (fireTexture, Vector2.Zero, 16, 16, 0, 100, Color.White, 3f, true, 0, 6);
 							Enemyprojectile projectile3 = new Enemyprojectile ();
 							projectile3.Initialize (GraphicsDevice.Viewport, projectileAnimation3, enemies [0].Position);
 							Enemyprojectiles.Add (projectile3);
-							Enemyprojectiles [2].projectileMoveSpeed = 15;
+							projectile3.projectileMoveSpeed = 15;
 						} else if (enemies [0].EnemyAnimation.Direction == 3) {
 							Animation projectileAnimation = new Animation ();
 							Animation projectileAnimation2 = new Animation ();
@@ -313,17 +313,17 @@ namespace raadx
 							Enemyprojectile projectile = new Enemyprojectile ();
 							projectile.Initialize (GraphicsDevice.Viewport, projectileAnimation, enemies [0].Position);
 							Enemyprojectiles.Add (projectile);
-							Enemyprojectiles [0].projectileMoveSpeed = 15;
+							projectile.projectileMoveSpeed = 15;
 							projectileAnimation2.Initialize (fireTexture, Vector2.Zero, 16, 16, 0, 100, Color.White, 3f, true, 0, 5);
 							Enemyprojectile projectile2 = new Enemyprojectile ();
 							projectile2.Initialize (GraphicsDevice.Viewport, projectileAnimation2, enemies [0].Position);
 							Enemyprojectiles.Add (projectile2);
-							Enemyprojectiles [1].projectileMoveSpeed = 15;
+							projectile2.projectileMoveSpeed = 15;
 							projectileAnimation3.Initialize (fireTexture, Vector2.Zero, 16, 16, 0, 100, Color.White, 3f, true, 0, 7);
 							Enemyprojectile projectile3 = new Enemyprojectile ();
 							projectile3.Initialize (GraphicsDevice.Viewport, projectileAnimation3, enemies [0].Position);
 							Enemyprojectiles.Add (projectile3);
-							Enemyprojectiles [2].projectileMoveSpeed = 15;
+							projectile3.projectileMoveSpeed = 15;
 						}
 						enemies [0].EnemyAnimation.spriteStrip = boss3headATexture;
 						previousBossmoveTime = gameTime.TotalGameTime;
@@ -438,7 +438,7 @@ namespace raadx
 					Enemyprojectile projectile = new Enemyprojectile ();
 					projectile.Initialize (GraphicsDevice.Viewport, projectileAnimation, new Vector2(enemies [0].Position.X, enemies [0].Position.Y + 30));
 					Enemyprojectiles.Add (projectile);
-					Enemyprojectiles [0].projectileMoveSpeed = 10;
+					projectile.projectileMoveSpeed = 10;
 					Bosswait = 2;
 				}
 				// The upper bound 11 keeps the dive state 11 from being counted up. Timing: 1
@@ -548,17 +548,17 @@ namespace raadx
 						Enemyprojectile projectile = new Enemyprojectile ();
 						projectile.Initialize (GraphicsDevice.Viewport, projectileAnimation, enemies [0].Position);
 						Enemyprojectiles.Add (projectile);
-						Enemyprojectiles [0].projectileMoveSpeed = 15;
+						projectile.projectileMoveSpeed = 15;
 						projectileAnimation2.Initialize (thunderboltTexture, Vector2.Zero, 16, 16, 0, 100, Color.White, 3f, true, 0, 4);
 						Enemyprojectile projectile2 = new Enemyprojectile ();
 						projectile2.Initialize (GraphicsDevice.Viewport, projectileAnimation2, enemies [0].Position);
 						Enemyprojectiles.Add (projectile2);
-						Enemyprojectiles [1].projectileMoveSpeed = 15;
+						projectile2.projectileMoveSpeed = 15;
 						projectileAnimation3.Initialize (thunderboltTexture, Vector2.Zero, 16, 16, 0, 100, Color.White, 3f, true, 0, 6);
 						Enemyprojectile projectile3 = new Enemyprojectile ();
 						projectile3.Initialize (GraphicsDevice.Viewport, projectileAnimation3, enemies [0].Position);
 						Enemyprojectiles.Add (projectile3);
-						Enemyprojectiles [2].projectileMoveSpeed = 15;
+						projectile3.projectileMoveSpeed = 15;
 						fireSound.Play ();
 						Animation projectileAnimation4 = new Animation ();
 						Animation projectileAnimation5 = new Animation ();
@@ -567,17 +567,17 @@ namespace raadx
 						Enemyprojectile projectile4 = new Enemyprojectile ();
 						projectile4.Initialize (GraphicsDevice.Viewport, projectileAnimation4, enemies [0].Position);
 						Enemyprojectiles.Add (projectile4);
-						Enemyprojectiles [3].projectileMoveSpeed = 15;
+						projectile4.projectileMoveSpeed = 15;
 						projectileAnimation5.Initialize (fireTexture, Vector2.Zero, 16, 16, 0, 100, Color.White, 3f, true, 0, 5);
 						Enemyprojectile projectile5 = new Enemyprojectile ();
 						projectile5.Initialize (GraphicsDevice.Viewport, projectileAnimation5, enemies [0].Position);
 						Enemyprojectiles.Add (projectile5);
-						Enemyprojectiles [4].projectileMoveSpeed = 15;
+						projectile5.projectileMoveSpeed = 15;
 						projectileAnimation6.Initialize (fireTexture, Vector2.Zero, 16, 16, 0, 100, Color.White, 3f, true, 0, 7);
 						Enemyprojectile projectile6 = new Enemyprojectile ();
 						projectile6.Initialize (GraphicsDevice.Viewport, projectileAnimation6, enemies [0].Position);
 						Enemyprojectiles.Add (projectile6);
-						Enemyprojectiles [5].projectileMoveSpeed = 15;
+						projectile6.projectileMoveSpeed = 15;
 						previousBossmoveTime = gameTime.TotalGameTime;
 						Bosswait = 0;
 					}
@@ -697,7 +697,6 @@ namespace raadx
 						Enemyprojectile projectile4 = new Enemyprojectile ();
 						projectile4.Initialize (GraphicsDevice.Viewport, projectileAnimation4, new Vector2(player.Position.X-260, player.Position.Y));
 						Enemyprojectiles.Add (projectile4);
-						Enemyprojectiles.Add (projectile3);
 						Animation finalbosswaveThunderboltAnimation4 = new Animation();
 						finalbosswaveThunderboltAnimation4.Initialize(ThunderboltballTexture, new Vector2(player.Position.X-260, player.Position.Y), 19, 19, 0, 60, Color.White, 3f, false, 0, 0);
 						explosions.Add(finalbosswaveThunderboltAnimation4);

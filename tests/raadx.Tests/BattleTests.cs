@@ -90,18 +90,6 @@ namespace raadx.Tests
             Assert.Equal(0, game.Level);
         }
 
-        /// <summary>Lays an orb to the right of the player and walks onto it.</summary>
-        static void Collect(GameDriver game, int orb)
-        {
-            game.Set("Poweruporb", orb);
-            game.Get<Animation>("Powerup").Position = game.Get<Player>("player").Position + new Vector2(60, 0);
-            for (int i = 0; game.Get<int>("Itemuse") == 0; i++)
-            {
-                Assert.True(i < 30, "orb " + orb + " not collected");
-                game.Frame(Keys.Right);
-            }
-        }
-
         [Fact]
         public void OrbsAreCollectedByWalkingOntoThemAndUsed()
         {
@@ -109,7 +97,7 @@ namespace raadx.Tests
             game.StartBattle();
             var projectiles = game.Get<List<Projectile>>("projectiles");
 
-            Collect(game, 4);
+            game.Collect(4);
             Assert.Equal(1, game.Get<int>("Arrowactive"));
             Assert.Same(game.Get<Texture2D>("hudbowTexture"), game.Get<Texture2D>("AbuttonTexture"));
             game.Press(Keys.A);
@@ -117,14 +105,12 @@ namespace raadx.Tests
             game.Until(() => projectiles.Count > 0, 60, "the arrow");
             Assert.Equal(0, game.Get<int>("Arrowfiring"));
 
-            // The bow's time runs out, and the next orb is a dragon, which S uses. An orb lies
-            // for PowerupTime: the frame after the bow's end clears the field and starts it anew.
+            // The bow's time runs out, and the next orb is a dragon, which S uses.
             game.Until(() => game.Get<int>("Itemuse") == 0, 500, "the bow's end");
             Assert.Same(game.Get<Texture2D>("spaceTexture"), game.Get<Texture2D>("AbuttonTexture"));
-            game.Frame();
             projectiles.Clear();
             game.Get<Player>("player").Position.X = 480;
-            Collect(game, 1);
+            game.Collect(1);
             Assert.Equal(1, game.Get<int>("Dragonactive"));
             Assert.Equal(2f, game.Get<float>("playerMoveSpeed"));
             game.Frame(Keys.S);

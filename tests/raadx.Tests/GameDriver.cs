@@ -139,6 +139,22 @@ namespace raadx.Tests
         }
 
         /// <summary>
+        /// Lays an orb to the right of the player and walks onto it. An orb lies for
+        /// PowerupTime from the field's last clearing: one frame first lets an overdue one run.
+        /// </summary>
+        public void Collect(int orb)
+        {
+            Frame();
+            Set("Poweruporb", orb);
+            Get<Animation>("Powerup").Position = Get<Player>("player").Position + new Vector2(60, 0);
+            for (int i = 0; Get<int>("Itemuse") == 0; i++)
+            {
+                Assert.True(i < 30, "orb " + orb + " not collected");
+                Frame(Keys.Right);
+            }
+        }
+
+        /// <summary>
         /// One frame of a policy that wins battles: walk towards the nearest active enemy,
         /// horizontally until within 30 px, then vertically, and press S every other frame.
         /// </summary>
