@@ -6,6 +6,7 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
+using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Input;
 using Xunit;
 
@@ -34,8 +35,12 @@ namespace raadx.Tests
         public int Frames;
         TimeSpan total;
 
-        public GameDriver(bool controller = true)
+        /// <summary>
+        /// Starts the game; paid sets the GamerServices stand-in out of trial until Dispose.
+        /// </summary>
+        public GameDriver(bool controller = true, bool paid = false)
         {
+            Guide.IsTrialMode = !paid;
             if (controller)
                 addDevice.Invoke(null, new object[] { SDL_JoystickAttachVirtual(1, 6, 15, 0) });
             Game.RunOneFrame();
@@ -199,6 +204,10 @@ namespace raadx.Tests
         public int StartupVerlauf => Get<int>("StartupVerlauf");
         public bool Exited => Get<bool>(Game, "_shouldExit");
 
-        public void Dispose() => Game.Dispose();
+        public void Dispose()
+        {
+            Game.Dispose();
+            Guide.IsTrialMode = true;
+        }
     }
 }

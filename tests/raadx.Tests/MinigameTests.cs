@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Microsoft.Xna.Framework;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Xunit;
@@ -9,7 +8,7 @@ namespace raadx.Tests
 {
     public class MicroRpgTests
     {
-        readonly GameDriver game = new GameDriver();
+        GameDriver game;
 
         int State => game.Get<int>("RPGMinigameVerlauf");
         Animation Hero => game.Get<Animation>("RPGHero");
@@ -92,7 +91,7 @@ namespace raadx.Tests
         [Fact]
         public void TheHeroWalksRestsAtTheInnEntersADungeonAndTheMenuLeaves()
         {
-            using (game)
+            using (game = new GameDriver())
             {
                 Start();
                 Assert.Equal(new Vector2(408, 312), Hero.Position);
@@ -136,7 +135,7 @@ namespace raadx.Tests
         [Fact]
         public void BattlesAreWonForALevelUpAtFiveAndLostToGameOver()
         {
-            using (game)
+            using (game = new GameDriver())
             {
                 Start();
                 for (int wins = 1; wins < 5; wins++)
@@ -177,7 +176,7 @@ namespace raadx.Tests
         [Fact]
         public void EachDungeonsBossGivesItsOrbAndTheFourthTheVictory()
         {
-            using (game)
+            using (game = new GameDriver())
             {
                 Start();
                 while (!Shows("RPGLevTexture", "RPGLev4Texture"))
@@ -225,80 +224,72 @@ namespace raadx.Tests
         [Fact]
         public void AvoidIsPlayedToBothEndsAndPausedBackToTheMenu()
         {
-            Guide.IsTrialMode = false;
-            try
+            using var game = new GameDriver(paid: true);
+            int State() => game.Get<int>("AvoidMinigameVerlauf");
+            Animation Player() => game.Get<Animation>("AvoidPlayer");
+            game.ToMenu();
+            game.Press(Keys.Down);
+            game.Press(Keys.Enter);
+            game.Frame();
+            game.Press(Keys.Right);
+            game.Press(Keys.Enter);
+            Assert.Equal(6, game.Gamemode);
+            Assert.Equal(-1, State());
+            game.Press(Keys.Enter);
+            game.Frame();
+            Assert.Equal(1, State());
+            Assert.Equal(54, game.Get<List<Tiles>>("tiles").Count);
+
+            // The walls hold the player in.
+            for (int i = 0; i < 150; i++)
+                game.Frame(Keys.Left, Keys.Up);
+            Assert.Equal(new Vector2(272, 174), Player().Position);
+
+            // Only the tiles near the player are lit.
+            foreach (var tile in game.Get<List<Tiles>>("tiles"))
+                Assert.Equal(tile.Position.X < 272 + 48 && tile.Position.Y < 174 + 48, tile.Active);
+
+            // Eight papers, each with the player put down beside it.
+            var paper = game.Get<Animation>("AvoidPaper");
+            for (int count = 1; count <= 8; count++)
             {
-                using var game = new GameDriver();
-                int State() => game.Get<int>("AvoidMinigameVerlauf");
-                Animation Player() => game.Get<Animation>("AvoidPlayer");
-                game.ToMenu();
-                game.Press(Keys.Down);
-                game.Press(Keys.Enter);
-                game.Frame();
-                game.Press(Keys.Right);
-                game.Press(Keys.Enter);
-                Assert.Equal(6, game.Gamemode);
-                Assert.Equal(-1, State());
-                game.Press(Keys.Enter);
-                game.Frame();
-                Assert.Equal(1, State());
-                Assert.Equal(54, game.Get<List<Tiles>>("tiles").Count);
-
-                // The walls hold the player in.
-                for (int i = 0; i < 150; i++)
-                    game.Frame(Keys.Left, Keys.Up);
-                Assert.Equal(new Vector2(272, 174), Player().Position);
-
-                // Only the tiles near the player are lit.
-                foreach (var tile in game.Get<List<Tiles>>("tiles"))
-                    Assert.Equal(tile.Position.X < 272 + 48 && tile.Position.Y < 174 + 48, tile.Active);
-
-                // Eight papers, each with the player put down beside it.
-                var paper = game.Get<Animation>("AvoidPaper");
-                for (int count = 1; count <= 8; count++)
+                Player().Position = paper.Position - new Vector2(50, 0);
+                for (int i = 0; game.Get<int>("AvoidPaperCount") < count; i++)
                 {
-                    Player().Position = paper.Position - new Vector2(50, 0);
-                    for (int i = 0; game.Get<int>("AvoidPaperCount") < count; i++)
-                    {
-                        Assert.True(i < 10, "paper " + count + " not collected");
-                        game.Frame(Keys.Right);
-                    }
+                    Assert.True(i < 10, "paper " + count + " not collected");
+                    game.Frame(Keys.Right);
                 }
-                Assert.Equal(3, State());
-                game.Press(Keys.Enter);
-                Assert.Equal(-1, State());
-
-                // The creature, just moved, with the player put down beside it.
-                game.Press(Keys.Enter);
-                game.Frame();
-                var it = game.Get<Animation>("AvoidIt");
-                var spot = it.Position;
-                game.Until(() => it.Position != spot, 300, "the creature's move");
-                Player().Position = it.Position - new Vector2(40, 0);
-                game.Until(() => State() != 1, 60, "the player caught");
-                Assert.Equal(2, State());
-                game.Press(Keys.Enter);
-                Assert.Equal(-1, State());
-
-                game.Press(Keys.Enter);
-                game.Frame();
-                game.Press(Keys.Enter);
-                Assert.Equal(4, State());
-                var position = Player().Position;
-                game.Frame(Keys.Right);
-                Assert.Equal(position, Player().Position);
-                game.Press(Keys.Enter);
-                Assert.Equal(1, State());
-                game.Press(Keys.Enter);
-                game.Press(Keys.Escape);
-                Assert.Equal(0, game.Gamemode);
-                Assert.Equal(7, game.StartupVerlauf);
-                Assert.Empty(game.Get<List<Tiles>>("tiles"));
             }
-            finally
-            {
-                Guide.IsTrialMode = true;
-            }
+            Assert.Equal(3, State());
+            game.Press(Keys.Enter);
+            Assert.Equal(-1, State());
+
+            // The creature, just moved, with the player put down beside it.
+            game.Press(Keys.Enter);
+            game.Frame();
+            var it = game.Get<Animation>("AvoidIt");
+            var spot = it.Position;
+            game.Until(() => it.Position != spot, 300, "the creature's move");
+            Player().Position = it.Position - new Vector2(40, 0);
+            game.Until(() => State() != 1, 60, "the player caught");
+            Assert.Equal(2, State());
+            game.Press(Keys.Enter);
+            Assert.Equal(-1, State());
+
+            game.Press(Keys.Enter);
+            game.Frame();
+            game.Press(Keys.Enter);
+            Assert.Equal(4, State());
+            var position = Player().Position;
+            game.Frame(Keys.Right);
+            Assert.Equal(position, Player().Position);
+            game.Press(Keys.Enter);
+            Assert.Equal(1, State());
+            game.Press(Keys.Enter);
+            game.Press(Keys.Escape);
+            Assert.Equal(0, game.Gamemode);
+            Assert.Equal(7, game.StartupVerlauf);
+            Assert.Empty(game.Get<List<Tiles>>("tiles"));
         }
     }
 }

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Xunit;
@@ -27,41 +26,25 @@ namespace raadx.Tests
         [Fact]
         public void TheFinalBossesFourBoltsAreFourShots()
         {
-            Guide.IsTrialMode = false;
-            try
-            {
-                using var game = new GameDriver();
-                game.StartAtCutscene(19);
-                var ball = game.Get<Texture2D>("ThunderboltballTexture");
-                game.Until(() => game.Get<List<Animation>>("explosions").Any(e => e.spriteStrip == ball), 5000, "the final boss's bolts");
-                var shots = game.Get<List<Enemyprojectile>>("Enemyprojectiles");
-                Assert.Equal(shots.Count, shots.Distinct().Count());
-            }
-            finally
-            {
-                Guide.IsTrialMode = true;
-            }
+            using var game = new GameDriver(paid: true);
+            game.StartAtCutscene(19);
+            var ball = game.Get<Texture2D>("ThunderboltballTexture");
+            game.Until(() => game.Get<List<Animation>>("explosions").Any(e => e.spriteStrip == ball), 5000, "the final boss's bolts");
+            var shots = game.Get<List<Enemyprojectile>>("Enemyprojectiles");
+            Assert.Equal(shots.Count, shots.Distinct().Count());
         }
 
         [Fact]
         public void BossFoursDeathExplosionsPlayAllTheirFrames()
         {
-            Guide.IsTrialMode = false;
-            try
-            {
-                using var game = new GameDriver();
-                game.StartAtCutscene(10);
-                game.Until(() => game.Gamemode == 2, 1000, "Boss 4's fight");
-                game.Get<List<Enemy>>("enemies")[0].Health = 29;
-                game.Until(() => game.Level == 11, 10, "the end of Boss 4's fight");
-                game.Wait(20);
-                var big = game.Get<Texture2D>("bigexplosionTexture");
-                Assert.Equal(2, game.Get<List<Animation>>("explosions").Count(e => e.spriteStrip == big));
-            }
-            finally
-            {
-                Guide.IsTrialMode = true;
-            }
+            using var game = new GameDriver(paid: true);
+            game.StartAtCutscene(10);
+            game.Until(() => game.Gamemode == 2, 1000, "Boss 4's fight");
+            game.Get<List<Enemy>>("enemies")[0].Health = 29;
+            game.Until(() => game.Level == 11, 10, "the end of Boss 4's fight");
+            game.Wait(20);
+            var big = game.Get<Texture2D>("bigexplosionTexture");
+            Assert.Equal(2, game.Get<List<Animation>>("explosions").Count(e => e.spriteStrip == big));
         }
 
         [Fact]

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Xunit;
@@ -69,43 +68,35 @@ namespace raadx.Tests
         [Fact]
         public void PaidTheStoryRunsFromLevelNineThroughTheCreditsToTheMenu()
         {
-            Guide.IsTrialMode = false;
-            try
+            using var game = new GameDriver(paid: true);
+            game.StartAtCutscene(9);
+            var levels = new List<int>();
+            var bosses = new List<int>();
+            bool credits = false;
+            for (int i = 0; !(game.Gamemode == 0 && game.StartupVerlauf == 7); i++)
             {
-                using var game = new GameDriver();
-                game.StartAtCutscene(9);
-                var levels = new List<int>();
-                var bosses = new List<int>();
-                bool credits = false;
-                for (int i = 0; !(game.Gamemode == 0 && game.StartupVerlauf == 7); i++)
-                {
-                    Assert.True(i < 40000, "the story did not end; at Level " + game.Level);
-                    if (levels.Count == 0 || levels[^1] != game.Level)
-                        levels.Add(game.Level);
-                    int boss = game.Get<int>("Boss");
-                    if (game.Gamemode == 2 && (bosses.Count == 0 || bosses[^1] != boss))
-                        bosses.Add(boss);
-                    credits |= game.Get<Texture2D>("Credits") == game.Get<Texture2D>("Credits7");
-                    if (game.Gamemode == 2 && boss != 8)
-                        Shorten(game);
-                    game.Frame();
-                }
-                Assert.Equal(new[] { 9, 10, 11, 12, 13, 14, 15, 16, 17, 18, 19, 20, 21, 22, 23 }, levels);
-                Assert.Equal(new[] { 0, 4, 0, 5, 0, 6, 0, 7, 0, 8 }, bosses);
-                Assert.True(credits);
-                Assert.Equal(0, game.Level);
-                Assert.Same(game.Get<Texture2D>("menu"), game.Get<Texture2D>("screen"));
-
-                game.Press(Keys.Enter);
+                Assert.True(i < 40000, "the story did not end; at Level " + game.Level);
+                if (levels.Count == 0 || levels[^1] != game.Level)
+                    levels.Add(game.Level);
+                int boss = game.Get<int>("Boss");
+                if (game.Gamemode == 2 && (bosses.Count == 0 || bosses[^1] != boss))
+                    bosses.Add(boss);
+                credits |= game.Get<Texture2D>("Credits") == game.Get<Texture2D>("Credits7");
+                if (game.Gamemode == 2 && boss != 8)
+                    Shorten(game);
                 game.Frame();
-                game.Press(Keys.Enter);
-                Assert.Equal(1, game.Gamemode);
-                Assert.Equal(0, game.Level);
             }
-            finally
-            {
-                Guide.IsTrialMode = true;
-            }
+            Assert.Equal(new[] { 9, 10, 11, 12, 13, 14, 15, 16, 17, 18, 19, 20, 21, 22, 23 }, levels);
+            Assert.Equal(new[] { 0, 4, 0, 5, 0, 6, 0, 7, 0, 8 }, bosses);
+            Assert.True(credits);
+            Assert.Equal(0, game.Level);
+            Assert.Same(game.Get<Texture2D>("menu"), game.Get<Texture2D>("screen"));
+
+            game.Press(Keys.Enter);
+            game.Frame();
+            game.Press(Keys.Enter);
+            Assert.Equal(1, game.Gamemode);
+            Assert.Equal(0, game.Level);
         }
     }
 }
