@@ -83,9 +83,7 @@ namespace raadx.Tests
             Assert.Same(game.Get<Texture2D>("menu"), game.Get<Texture2D>("screen"));
             Assert.Empty(game.Get<List<Enemy>>("enemies"));
 
-            game.Press(Keys.Enter);
-            game.Frame();
-            game.Press(Keys.Enter);
+            game.NewGame();
             Assert.Equal(1, game.Gamemode);
             Assert.Equal(0, game.Level);
         }

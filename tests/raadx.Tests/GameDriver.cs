@@ -95,9 +95,24 @@ namespace raadx.Tests
         public void StartStory()
         {
             ToMenu();
+            NewGame();
+        }
+
+        /// <summary>From the main menu's first entry: Enter opens the skin picker, Enter starts the story.</summary>
+        public void NewGame()
+        {
             Press(Keys.Enter);
             Frame();
             Press(Keys.Enter);
+        }
+
+        /// <summary>From the program's start: the main menu's second entry, the minigame menu.</summary>
+        public void ToMinigameMenu()
+        {
+            ToMenu();
+            Press(Keys.Down);
+            Press(Keys.Enter);
+            Frame();
         }
 
         /// <summary>

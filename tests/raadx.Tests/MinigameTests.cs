@@ -17,10 +17,7 @@ namespace raadx.Tests
         /// <summary>Main menu, the minigame menu's left game, and Enter on its title.</summary>
         void Start()
         {
-            game.ToMenu();
-            game.Press(Keys.Down);
-            game.Press(Keys.Enter);
-            game.Frame();
+            game.ToMinigameMenu();
             game.Press(Keys.Enter);
             Assert.Equal(7, game.Gamemode);
             Assert.Equal(-1, State);
@@ -227,10 +224,7 @@ namespace raadx.Tests
             using var game = new GameDriver(paid: true);
             int State() => game.Get<int>("AvoidMinigameVerlauf");
             Animation Player() => game.Get<Animation>("AvoidPlayer");
-            game.ToMenu();
-            game.Press(Keys.Down);
-            game.Press(Keys.Enter);
-            game.Frame();
+            game.ToMinigameMenu();
             game.Press(Keys.Right);
             game.Press(Keys.Enter);
             Assert.Equal(6, game.Gamemode);

@@ -37,10 +37,7 @@ namespace raadx.Tests
         public void InTrialAvoidOpensThePurchaseScreen()
         {
             using var game = new GameDriver();
-            game.ToMenu();
-            game.Press(Keys.Down);
-            game.Press(Keys.Enter);
-            game.Frame();
+            game.ToMinigameMenu();
             Assert.Equal(11, game.StartupVerlauf);
             game.Press(Keys.Right);
             game.Press(Keys.Enter);
@@ -92,9 +89,7 @@ namespace raadx.Tests
             Assert.Equal(0, game.Level);
             Assert.Same(game.Get<Texture2D>("menu"), game.Get<Texture2D>("screen"));
 
-            game.Press(Keys.Enter);
-            game.Frame();
-            game.Press(Keys.Enter);
+            game.NewGame();
             Assert.Equal(1, game.Gamemode);
             Assert.Equal(0, game.Level);
         }
