@@ -512,6 +512,7 @@ namespace raadx
                     hand1.Initialize(hand, new Vector2(382, 385), 17, 17, 2, 150, Color.White, 3f, true, 0, 0);
                     Cinematicanimation = hand1;
                     screen = menu;
+                    chosenskin = 0;
                     StartupVerlauf = 7;
                 }
                 

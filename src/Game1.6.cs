@@ -553,8 +553,9 @@ namespace raadx
                         }
                     }
                 }
-                // The boss in enemies[0] stays in the list, for UpdateBoss to end its fight.
-                if (enemies[i].Active == false && !(Boss > 0 && i == 0 && enemies[i].Bossmode > 0))
+                // The boss in enemies[0] stays in the list, for UpdateBoss to end its fight and for
+                // Level 20's cutscene to revive Boss 7.
+                if (enemies[i].Active == false && !((Boss > 0 || Level == 20) && i == 0 && enemies[i].Bossmode > 0))
                 {
 
                     if (enemies[i].Health <= 0)

@@ -97,5 +97,31 @@ namespace raadx.Tests
             game.Until(() => game.Level == 2, 60, "the end of Boss 1's fight");
             Assert.Equal(1, game.Gamemode);
         }
+
+        [Fact]
+        public void BackFromTheMinigameMenuPutsTheMenuCursorOnTheFirstEntry()
+        {
+            using var game = new GameDriver();
+            game.ToMinigameMenu();
+            game.Press(Keys.Right);
+            game.Press(Keys.Escape);
+            Assert.Equal(7, game.StartupVerlauf);
+            game.Press(Keys.Enter);
+            Assert.Equal(9, game.StartupVerlauf);
+        }
+
+        [Fact]
+        public void TheFinalBossKilledByOneHitComesBackForItsNextFight()
+        {
+            using var game = new GameDriver(paid: true);
+            game.StartAtCutscene(19);
+            game.Until(() => game.Gamemode == 2, 1000, "Boss 7's first fight");
+            var enemies = game.Get<List<Enemy>>("enemies");
+            enemies[0].Health = 0;
+            game.Until(() => game.Level == 20 && game.Gamemode == 2, 1000, "Boss 7's second fight");
+            Assert.Equal(300, enemies[0].Health);
+            enemies[0].Health = 29;
+            game.Until(() => game.Level == 21, 60, "the end of Boss 7's second fight");
+        }
     }
 }
