@@ -63,9 +63,9 @@ namespace raadx
 
             // Hit counts frames since the knockback began; once HitTime (one second from
             // Initialize) has passed since previousHitTime, the enemy resumes chasing.
-            // previousHitTime only changes here, so the window is measured from when the last
-            // knockback was cleared.
-            if (Hit > 0 && gameTime.TotalGameTime - previousHitTime > HitTime)
+            // previousHitTime follows the clock while Hit is 0, so the window is measured from
+            // the hit.
+            if (Hit == 0 || gameTime.TotalGameTime - previousHitTime > HitTime)
             {
                 Hit = 0;
                 previousHitTime = gameTime.TotalGameTime;

@@ -347,9 +347,9 @@ public partial class Game1 : Game
 
     for (int i = 0; i < projectiles.Count; i++)
     {
-        playerRectangle = new Rectangle((int)projectiles[i].Position.X - (projectiles[i].Width/2),
-                (int)projectiles[i].Position.Y - (projectiles[i].Height/2), projectiles[i].Width*3, projectiles[i].Height*3);
-        for (int j = 0; j < enemies.Count; j++)
+        playerRectangle = new Rectangle((int)projectiles[i].Position.X - (projectiles[i].Width*3/2),
+                (int)projectiles[i].Position.Y - (projectiles[i].Height*3/2), projectiles[i].Width*3, projectiles[i].Height*3);
+        for (int j = 0; j < enemies.Count && projectiles[i].Active; j++)
         {
             enemyRectangle = new Rectangle((int)enemies[j].Position.X - (enemies[j].Width/2),
                 (int)enemies[j].Position.Y - (enemies[j].Height/2), enemies[j].Width*2, enemies[j].Height*2);
@@ -369,8 +369,8 @@ public partial class Game1 : Game
                 enemies[j].Health -= projectiles[i].Damage;
                 if (enemies[j].InBox)
                     enemies[j].Hit = 1;
-                // Only the flag is cleared here. The list entry is removed later by
-                // UpdateProjectiles.
+                // Only the flag is cleared here, which ends this shot's pass over the enemies. The
+                // list entry is removed later by UpdateProjectiles.
                 projectiles[i].Active = false;
                 if (projectiles[i].projectileMoveSpeed == 7)
                 {

@@ -128,7 +128,7 @@ namespace raadx
 			}
 
 			// Wasserspritzer bei Weltseite 4
-			if (gameTime.TotalGameTime - previousWatersplashTime > WatersplashTime && Weather == 0 && Level >= 8 && Level < 12)
+			if (gameTime.TotalGameTime - previousWatersplashTime > WatersplashTime && Weather == 0 && Level > 8 && Level < 12)
 			{
 				for (int i = enemies.Count - 1; i >= 0; i--)
 				{
@@ -632,7 +632,7 @@ namespace raadx
 					SbuttonTexture = hudswordTexture;
 
 					King.Position = new Vector2(-400, -400);
-					Dragon.Update(gameTime);
+					King.Update(gameTime);
 				}
 
 				if (Arrowactive == 1)

@@ -94,7 +94,6 @@ namespace raadx
                 AvoidLight.Position.X = AvoidPlayer.Position.X;
                 AvoidLight.Position.Y = AvoidPlayer.Position.Y;
                 AvoidLight.Update(gameTime);
-                AvoidIt.Update(gameTime);
 
             
                 // The light is a 96-pixel square centred on the player. Tiles, the creature and
@@ -145,14 +144,14 @@ namespace raadx
                         // once at the start of contact rather than every frame.
                         if (AvoidScreenTrans < 1) ItSound.Play();
                         // Darkness rises 5 per frame while the creature's 16-pixel core touches
-                        // the light box and falls 15 per frame otherwise. From 0 it takes 50
-                        // frames of unbroken contact to pass 245 (reaching 250) and end the run.
-                        // The cap stops increases once it reaches 255.
+                        // the light box and falls 15 per frame otherwise, to no less than 0. From 0
+                        // it takes 50 frames of unbroken contact to pass 245 (reaching 250) and end
+                        // the run. The cap stops increases once it reaches 255.
                         if (AvoidScreenTrans < 255) AvoidScreenTrans += 5;
                     }
                     else
                     {
-                        if (AvoidScreenTrans > 0) AvoidScreenTrans -= 15;
+                        if (AvoidScreenTrans > 0) AvoidScreenTrans = Math.Max(AvoidScreenTrans - 15, 0);
                         
                     }
                 }

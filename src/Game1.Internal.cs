@@ -68,7 +68,7 @@ namespace raadx
 						playerMoveSpeed = 4;
 						SbuttonTexture = hudswordTexture;
 						King.Position = new Vector2( -400, -400 );
-						Dragon.Update(gameTime);
+						King.Update(gameTime);
 					}
 					if( Arrowactive == 1 )
 					{
@@ -180,7 +180,7 @@ namespace raadx
 						playerMoveSpeed = 4;
 						SbuttonTexture = hudswordTexture;
 						King.Position = new Vector2( -400, -400 );
-						Dragon.Update(gameTime);
+						King.Update(gameTime);
 					}
 					if( Arrowactive == 1 )
 					{

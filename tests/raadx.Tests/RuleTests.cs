@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Xunit;
@@ -122,6 +123,29 @@ namespace raadx.Tests
             Assert.Equal(300, enemies[0].Health);
             enemies[0].Health = 29;
             game.Until(() => game.Level == 21, 60, "the end of Boss 7's second fight");
+        }
+
+        [Fact]
+        public void AHitEnemyIsKnockedBackEvenWhenItWasLastHitLongAgo()
+        {
+            using var game = new GameDriver();
+            game.StartBattle();
+            var enemies = game.Get<List<Enemy>>("enemies");
+            game.Until(() => enemies.Count == 1, 100, "the first enemy");
+            game.Set("spawntickets", 0);
+            game.Press(Keys.Right);
+            var player = game.Get<Player>("player");
+            var enemy = enemies[0];
+            enemy.Position = player.Position + new Vector2(60, 0);
+            int health = enemy.Health;
+            game.Frame(Keys.S);
+            game.Until(() => enemy.Health < health, 10, "the sword's hit");
+            for (int i = 0; i < 6; i++)
+            {
+                float x = enemy.Position.X;
+                game.Frame();
+                Assert.True(enemy.Position.X > x, "frame " + i + " after the hit: " + x + " to " + enemy.Position.X);
+            }
         }
     }
 }

@@ -14,6 +14,8 @@ namespace raadx.Tests
             game.StartAtCutscene(7);
             game.PlayLevel(20000);
             Assert.Equal(8, game.Level);
+            var splash = game.Get<Texture2D>("WatersplashTexture");
+            Assert.DoesNotContain(game.Get<List<Animation>>("explosions"), e => e.spriteStrip == splash);
             game.Until(() => game.Gamemode != 1, 2000, "the end of Level 8's cutscene");
             Assert.Equal(8, game.Gamemode);
             Assert.Equal(9, game.Level);
