@@ -98,17 +98,17 @@ namespace raadx
             
                 // The light is a 96-pixel square centred on the player. Tiles, the creature and
                 // the paper are lit only while they overlap it.
-                Rectangle rectangle1 = new Rectangle((int)AvoidPlayer.Position.X - 48,
+                Rectangle lightRectangle = new Rectangle((int)AvoidPlayer.Position.X - 48,
                 (int)AvoidPlayer.Position.Y - 48,
                 96,
                 96);
                 for (int i = 0; i < tiles.Count; i++)
                 {
-                    Rectangle rectangle2 = new Rectangle((int)tiles[i].Position.X,
+                    Rectangle tileRectangle = new Rectangle((int)tiles[i].Position.X,
                     (int)tiles[i].Position.Y,
                     48,
                     48);
-                    if (rectangle1.Intersects(rectangle2))
+                    if (lightRectangle.Intersects(tileRectangle))
                     {
                         tiles[i].Active = true;
                     }
@@ -119,11 +119,11 @@ namespace raadx
                     
 
                 }
-                Rectangle rectangle3 = new Rectangle((int)AvoidIt.Position.X - 24,
+                Rectangle itRectangle = new Rectangle((int)AvoidIt.Position.X - 24,
                 (int)AvoidIt.Position.Y - 24,
                 48,
                 48);
-                if (rectangle1.Intersects(rectangle3))
+                if (lightRectangle.Intersects(itRectangle))
                 {
                     AvoidIt.Active = true;
                 }
@@ -132,13 +132,13 @@ namespace raadx
                     AvoidIt.Active = false;
                 }
                 AvoidIt.Update(gameTime);
-                Rectangle rectangle4 = new Rectangle((int)AvoidIt.Position.X - 8,
+                Rectangle itCoreRectangle = new Rectangle((int)AvoidIt.Position.X - 8,
                 (int)AvoidIt.Position.Y - 8,
                 16,
                 16);
                
                 {
-                    if (rectangle1.Intersects(rectangle4))
+                    if (lightRectangle.Intersects(itCoreRectangle))
                     {
                         // The sound starts only when the darkness value is below 1, so it plays
                         // once at the start of contact rather than every frame.
@@ -155,11 +155,11 @@ namespace raadx
                         
                     }
                 }
-                Rectangle rectangle5 = new Rectangle((int)AvoidPaper.Position.X - 24,
+                Rectangle paperRectangle = new Rectangle((int)AvoidPaper.Position.X - 24,
                                   (int)AvoidPaper.Position.Y - 24,
                                   48,
                                   48);
-                if (rectangle1.Intersects(rectangle5))
+                if (lightRectangle.Intersects(paperRectangle))
                 {
                     AvoidPaper.Active = true;
 
@@ -170,13 +170,13 @@ namespace raadx
 
                 }
                 AvoidPaper.Update(gameTime);
-                Rectangle rectangle6 = new Rectangle((int)AvoidPaper.Position.X,
+                Rectangle paperPointRectangle = new Rectangle((int)AvoidPaper.Position.X,
                 (int)AvoidPaper.Position.Y,
                 2,
                 2);
                 // A paper counts as collected when its 2-pixel point enters the 96-pixel light
                 // box, not when it merely becomes visible.
-                if (rectangle1.Intersects(rectangle6))
+                if (lightRectangle.Intersects(paperPointRectangle))
                 {
                     AvoidPaper.Active = false;
                     AvoidPaperCount++;
@@ -189,20 +189,16 @@ namespace raadx
                     if (AvoidPaperCount == 7) AvoidPaperCounterTexture = AvoidPaperCounter7Texture;
                     if (AvoidPaperCount == 8) AvoidPaperCounterTexture = AvoidPaperCounter8Texture;
 
-                    int position1 = 0;
-                    int position2 = 0;
                     // Random.Next excludes its upper bound, so papers land at X 272..655 and Y
                     // 174..413, inside the player's movement limits.
-                    position1 = random.Next(272, 656);
-                    position2 = random.Next(174, 414);
-                    AvoidPaper.Position.X = position1;
-                    AvoidPaper.Position.Y = position2;
-                    Rectangle rectangle7 = new Rectangle(
+                    AvoidPaper.Position.X = random.Next(272, 656);
+                    AvoidPaper.Position.Y = random.Next(174, 414);
+                    Rectangle playerRectangle = new Rectangle(
                     (int)AvoidPlayer.Position.X - 64,
                     (int)AvoidPlayer.Position.Y - 64,
                     112,
                     112);
-                    Rectangle rectangle8 = new Rectangle((int)AvoidPaper.Position.X - 24,
+                    Rectangle newPaperRectangle = new Rectangle((int)AvoidPaper.Position.X - 24,
                                      (int)AvoidPaper.Position.Y - 24,
                                      48,
                                      48);
@@ -210,18 +206,16 @@ namespace raadx
                     // Picks new spots until the paper's 48-pixel box clears the player. The first
                     // test uses a 112-pixel box starting 64 pixels left of and above the player.
                     // Retries test against the 96-pixel light box.
-                    while (rectangle7.Intersects(rectangle8))
+                    while (playerRectangle.Intersects(newPaperRectangle))
                     {
-                        position1 = random.Next(272, 656);
-                        position2 = random.Next(174, 414);
-                        AvoidPaper.Position.X = position1;
-                        AvoidPaper.Position.Y = position2;
+                        AvoidPaper.Position.X = random.Next(272, 656);
+                        AvoidPaper.Position.Y = random.Next(174, 414);
                         AvoidPaper.Update(gameTime);
-                        rectangle8 = new Rectangle((int)AvoidPaper.Position.X - 24,
+                        newPaperRectangle = new Rectangle((int)AvoidPaper.Position.X - 24,
                                      (int)AvoidPaper.Position.Y - 24,
                                      48,
                                      48);
-                        rectangle7 = new Rectangle((int)AvoidPlayer.Position.X - 48,
+                        playerRectangle = new Rectangle((int)AvoidPlayer.Position.X - 48,
                         (int)AvoidPlayer.Position.Y - 48,
                         96,
                         96);
@@ -236,33 +230,27 @@ namespace raadx
                 if (gameTime.TotalGameTime - previousItTime > ItTime)
                 {
                     AvoidIt.Active = false;
-                    int position1 = 0;
-                    int position2 = 0;
-                    position1 = random.Next(272, 656);
-                    position2 = random.Next(174, 414);
-                    AvoidIt.Position.X = position1;
-                    AvoidIt.Position.Y = position2;
-                    Rectangle rectangle10 = new Rectangle(
+                    AvoidIt.Position.X = random.Next(272, 656);
+                    AvoidIt.Position.Y = random.Next(174, 414);
+                    Rectangle playerRectangle = new Rectangle(
                     (int)AvoidPlayer.Position.X - 64,
                     (int)AvoidPlayer.Position.Y - 64,
                     112,
                     112);
-                    Rectangle rectangle11 = new Rectangle((int)AvoidIt.Position.X - 24,
+                    Rectangle newItRectangle = new Rectangle((int)AvoidIt.Position.X - 24,
                                      (int)AvoidIt.Position.Y - 24,
                                      48,
                                      48);
-                    while (rectangle10.Intersects(rectangle11))
+                    while (playerRectangle.Intersects(newItRectangle))
                     {
-                        position1 = random.Next(272, 656);
-                        position2 = random.Next(174, 414);
-                        AvoidIt.Position.X = position1;
-                        AvoidIt.Position.Y = position2;
+                        AvoidIt.Position.X = random.Next(272, 656);
+                        AvoidIt.Position.Y = random.Next(174, 414);
                         AvoidIt.Update(gameTime);
-                        rectangle11 = new Rectangle((int)AvoidIt.Position.X - 24,
+                        newItRectangle = new Rectangle((int)AvoidIt.Position.X - 24,
                                      (int)AvoidIt.Position.Y - 24,
                                      48,
                                      48);
-                        rectangle10 = new Rectangle((int)AvoidPlayer.Position.X - 48,
+                        playerRectangle = new Rectangle((int)AvoidPlayer.Position.X - 48,
                         (int)AvoidPlayer.Position.Y - 48,
                         96,
                         96);
