@@ -50,7 +50,7 @@ namespace raadx
                 enemyAnimation.Initialize(finalenemyTexture, Vector2.Zero, 16, 16, 0, 100, Color.White, 3f, true, 0, 0);
 
             // Randomly generate the position of the enemy
-            Vector2 position = new Vector2(random.Next(-100, GraphicsDevice.Viewport.Width + 100), (float)random.Next(-100, GraphicsDevice.Viewport.Height + 100));
+            Vector2 position = new Vector2(random.Next(-100, GraphicsDevice.Viewport.Width + 100), random.Next(-100, GraphicsDevice.Viewport.Height + 100));
 
             int entstehungsort = random.Next(1, 5);
             // Level 12 never uses the Y -40 spawn, and its side spawns start at Y 316, so enemies
